@@ -261,10 +261,11 @@ public class bedroom : MonoBehaviour
             Application.LoadLevel("selection");
         }
         // These are true only for pieces chosen during this session, not for restored ones, so the
-        // celebration needs all nine picks in one visit. While they stay true, the calls below
-        // repeat on every frame.
+        // celebration needs all nine picks in one visit. They are cleared when it starts, so it
+        // plays once.
         if (b && c && d && e && f && g && h && l && k)
         {
+            b = c = d = e = f = g = h = l = k = false;
             GameObject.Find("Final").GetComponent<ParticleSystem>().Play();
             GameObject.Find("mind blowing").GetComponent<AudioSource>().Play();
             GameObject.Find("magic").GetComponent<AudioSource>().PlayDelayed(0.2f);

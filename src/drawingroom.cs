@@ -70,8 +70,8 @@ public class drawingroom : MonoBehaviour
 		// This shows the stored coin value read before the SetInt calls below run.
 		Coin_text.GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("revenue").ToString();
 		
-		// Sign 0 is flagged here on every start, so the lock pass in locks() always treats the
-		// first sign as locked.
+		// Sign 0 is flagged here on every start, so the lock pass in locks() always opens the
+		// first sign.
 		PlayerPrefs.SetInt("lockIcon_dr0",1);
         PlayerPrefs.SetInt("revenue", 2000);
 		// Restoring makes a chain: each saved item hides its own sign and shows the next one
@@ -349,17 +349,17 @@ public class drawingroom : MonoBehaviour
 		
 		for (int i = 0; i < Sign.Length; i++) {
 			
-			// A sign stays locked while its "lockIcon_dr" + index flag is 1. Its third child
-			// (index 2) takes the button, renderer and collider, and the sign's own button is
-			// turned off, so a tap reaches the lock and not the item list. Sign order must match
-			// the key suffixes 0, 1, 2 and so on.
+			// A sign is opened when its "lockIcon_dr" + index flag is 1. Its third child (index 2),
+			// the lock, loses its button, renderer and collider, and the sign's own button is
+			// turned on, so a tap reaches the item list. Sign order must match the key suffixes
+			// 0, 1, 2 and so on.
 			if (PlayerPrefs.GetInt("lockIcon_dr" + i )== 1) {
 				
 				
-				Sign[i].transform.GetChild(2).GetComponent<tk2dButton>().enabled = true;
-				Sign[i].transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = true;
-				Sign[i].transform.GetChild(2).GetComponent<BoxCollider>().enabled = true;
-				Sign[i].transform.GetChild(2).parent.GetComponent<tk2dButton>().enabled = false;
+				Sign[i].transform.GetChild(2).GetComponent<tk2dButton>().enabled = false;
+				Sign[i].transform.GetChild(2).GetComponent<SpriteRenderer>().enabled = false;
+				Sign[i].transform.GetChild(2).GetComponent<BoxCollider>().enabled = false;
+				Sign[i].transform.GetChild(2).parent.GetComponent<tk2dButton>().enabled = true;
 				
 			}
 			

@@ -450,17 +450,15 @@ public class kitchenDec : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs the whole purchase first. Then, for the locks kh2 to kh8, the panel opens again with
-    /// the price set to 1000, and that lock's button and collider are turned off so it cannot be
-    /// tapped twice while the panel shows.
+    /// Opens the purchase panel and turns the tapped lock's button and collider off, so it cannot
+    /// be tapped twice while the panel shows. For the locks kh2 to kh8 the price is set to 1000.
+    /// The panel's buy button then runs Coin.
     /// </summary>
     IEnumerator LockIcon() {
-        yield return Coin();
-        yield return new WaitForSeconds(0.3f);
-        Purchaze_Pannel.SetActive(false);
-        // These checks run after Coin() has turned the current lock object off. GameObject.Find
-        // cannot find inactive objects, so the lines that look it up again depend on it still
-        // being found.
+        yield return new WaitForSeconds(0.2f);
+        Purchaze_Pannel.SetActive(true);
+        GameObject.Find(GetName._currentObj).GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find(GetName._currentObj).GetComponent<BoxCollider>().enabled = false;
         if (GetName._currentObj == "lockIcon_kh2") {
             Coin_purchazed.GetComponent<tk2dTextMesh>().text = "1000";
             yield return new WaitForSeconds(0.3f);

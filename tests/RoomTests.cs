@@ -58,6 +58,73 @@ public class RoomTests
     static bool Sounds(string name) => O(name).GetComponent<AudioSource>().isPlaying;
     static IEnumerable<GameObject> OpenLists => Game.Objects.Values.Where(o => o.activeSelf && o.name.EndsWith("_panel"));
 
+    // Job 1: entering restores the saved part and opens every lock whose key is 1.
+    [Theory, MemberData(nameof(Scenes))]
+    public void Entering_restores_saved_parts_and_opens_bought_locks(string scene)
+    {
+        Room room = Rooms[scene];
+        PlayerPrefs.SetInt("revenue", 1234);
+        PlayerPrefs.SetInt(room.IconKey, 1);
+        PlayerPrefs.SetString(room.ChangeKey, room.List + "_2");
+        PlayerPrefs.SetInt("lockIcon_" + room.Locks + 3, 1);
+        Game.Load(scene);
+        Game.Wait(1);
+        Assert.False(O("bg_sound").GetComponent<AudioSource>().mute);
+        Assert.Equal(scene == "Bedroom" ? "99999999" : "1234", Text("Coin_text"));
+        Assert.Equal(room.List + "_2", Sprite(room.Part));
+        Assert.True(Collider(room.Part));
+        Assert.False(Active(room.FirstSign));
+        Assert.True(Active(room.NextSign));
+        foreach (int sign in new[] { 0, 3 })
+        {
+            Assert.False(O("lockIcon_" + room.Locks + sign).GetComponent<SpriteRenderer>().enabled);
+            Assert.False(Button("lockIcon_" + room.Locks + sign));
+            Assert.True(Button("Sign" + sign));
+        }
+        Assert.False(Button("Sign4"));
+        Assert.True(O("lockIcon_" + room.Locks + 4).GetComponent<SpriteRenderer>().enabled);
+    }
+
+    [Theory, MemberData(nameof(Scenes))]
+    public void A_saved_name_that_matches_no_sprite_restores_nothing(string scene)
+    {
+        Room room = Rooms[scene];
+        PlayerPrefs.SetInt(room.IconKey, 1);
+        PlayerPrefs.SetString(room.ChangeKey, "renamed");
+        Game.Load(scene);
+        Game.Wait(1);
+        Assert.Null(Sprite(room.Part));
+    }
+
+    // Job 2.
+    [Theory, MemberData(nameof(Scenes))]
+    public void Panel_open_shows_one_list_and_the_next_call_hides_it(string scene)
+    {
+        Room room = Rooms[scene];
+        Game.Load(scene);
+        // The light's list is opened by Light_list alone, not by panel_open.
+        GameObject[] panels = Game.Objects.Where(o => o.Key.EndsWith("_panel") && o.Key != "light_panel").Select(o => o.Value).ToArray();
+        foreach (GameObject panel in panels)
+            panel.SetActive(true);
+        Game.Send("panel_open", 1);
+        GameObject list = panels.Single(p => p.activeSelf);
+        Assert.False(Collider(room.Part));
+        Game.Send("panel_open", 1);
+        Assert.False(list.activeSelf);
+    }
+
+    [Theory, MemberData(nameof(Scenes))]
+    public void While_a_list_is_open_another_list_call_only_closes(string scene)
+    {
+        Game.Load(scene);
+        Game.Send("panel_open", 1);
+        GameObject first = OpenLists.Single();
+        Game.Send("panel_open", 2);
+        Assert.DoesNotContain(OpenLists, o => o != first);
+        Game.Send("panel_open", 2);
+        Assert.Contains(OpenLists, o => o != first);
+    }
+
     // Job 3.
     [Theory, MemberData(nameof(Scenes))]
     public void A_pick_flies_the_part_into_place_and_saves_it(string scene)
@@ -79,5 +146,201 @@ public class RoomTests
         Assert.True(O(room.Part.ToLower() + "_sparkle").GetComponent<ParticleSystem>().isPlaying);
         Assert.True(Active(room.NextSign));
         Assert.Equal(scene == "Kitchen" ? adsAsked : adsAsked + 1, DXAdTool.Instance.touchAdsAsked);
+    }
+
+    // Every pick of the chain shows the next sign; entered again, the chain ends with no sign shown.
+    [Theory, MemberData(nameof(Scenes))]
+    public void The_whole_chain_unlocks_in_order_and_comes_back(string scene)
+    {
+        Room room = Rooms[scene];
+        Game.Load(scene);
+        for (int step = 0; step < room.Picks.Length; step++)
+        {
+            Game.Send(room.Picks[step], 1);
+            Game.Wait(2);
+            Assert.False(Active(room.Signs[step]));
+            Assert.True(step + 1 == room.Signs.Length || Active(room.Signs[step + 1]), room.Signs[step]);
+        }
+        Game.Load(scene);
+        Game.Wait(1);
+        Assert.All(room.Parts, part => Assert.True(Sprite(part) != null && Collider(part), part));
+        Assert.All(room.Signs, sign => Assert.False(Active(sign), sign));
+    }
+
+    [Theory, MemberData(nameof(Scenes))]
+    public void A_pick_shows_no_next_sign_once_the_next_part_has_a_sprite(string scene)
+    {
+        Room room = Rooms[scene];
+        Game.Load(scene);
+        O(room.Parts[1]).GetComponent<SpriteRenderer>().sprite = new Sprite();
+        Game.Send(room.Picks[0], 1);
+        Game.Wait(2);
+        Assert.False(Active(room.NextSign));
+    }
+
+    // Job 4.
+    [Theory, MemberData(nameof(Scenes))]
+    public void Praise_cycles_and_closes_the_lists(string scene)
+    {
+        Room room = Rooms[scene];
+        Game.Load(scene);
+        Game.Send("panel_open", 1);
+        string[] praise = { "amazing (1)", "cool (1)", "perfect_02 (1)" };
+        for (int call = 0; call < 3; call++)
+        {
+            Game.Send(room.Ok);
+            Game.Wait(1);
+            Assert.Equal(praise.Select((p, i) => scene != "Kitchen" && i <= call), praise.Select(Sounds));
+        }
+        Assert.True(Collider(room.Part));
+        Assert.Empty(OpenLists);
+        Game.Send("panel_open", 1);
+        Assert.NotEmpty(OpenLists);
+    }
+
+    // Job 5.
+    [Theory, MemberData(nameof(Scenes))]
+    public void The_end_of_the_intro_hands_over_the_first_part(string scene)
+    {
+        Room room = Rooms[scene];
+        Game.Load(scene);
+        O(room.FirstSign).GetComponent<tk2dButton>().enabled = false;
+        O(room.Part).GetComponent<BoxCollider>().enabled = false;
+        Game.Send("ok");
+        Game.Wait(1);
+        Assert.True(Button(room.FirstSign));
+        Assert.True(Collider(room.Part));
+        Assert.False(Active("girl"));
+    }
+
+    // Job 6, and the mends of the drawing room's locks and the kitchen's purchase.
+    [Theory, MemberData(nameof(ScenesWithPanel))]
+    public void A_bought_lock_stays_open(string scene)
+    {
+        string lockIcon = "lockIcon_" + Rooms[scene].Locks + 3;
+        Game.Load(scene);
+        Game.Wait(1);
+        int revenue = PlayerPrefs.GetInt("revenue");
+        Assert.True(Game.Tap(lockIcon));
+        Game.Send("LockIcon");
+        Game.Wait(1);
+        Assert.True(Active("Purchaze_Pannel"));
+        Assert.Equal("1000", Text("Coin_purchazed"));
+        Assert.False(Button(lockIcon) || Collider(lockIcon));
+        Assert.Equal(revenue, PlayerPrefs.GetInt("revenue"));
+        Game.Send("Coin");
+        Game.Wait(1);
+        Assert.Equal(revenue - 1000, PlayerPrefs.GetInt("revenue"));
+        Assert.Equal((revenue - 1000).ToString(), Text("Coin_text"));
+        Assert.Equal(1, PlayerPrefs.GetInt(lockIcon));
+        Assert.False(Active(lockIcon) || Active("Purchaze_Pannel"));
+        Assert.True(Button("Sign3"));
+        Game.Load(scene);
+        Game.Wait(1);
+        Assert.False(O(lockIcon).GetComponent<SpriteRenderer>().enabled || Button(lockIcon) || Collider(lockIcon));
+        Assert.True(Button("Sign3"));
+    }
+
+    [Theory, MemberData(nameof(ScenesWithPanel))]
+    public void A_lock_outside_the_price_list_keeps_the_panels_price(string scene)
+    {
+        Game.Load(scene);
+        Game.Tap("lockIcon_" + Rooms[scene].Locks + 1);
+        Game.Send("LockIcon");
+        Game.Wait(1);
+        Assert.True(Active("Purchaze_Pannel"));
+        Assert.Equal("500", Text("Coin_purchazed"));
+    }
+
+    [Fact]
+    public void In_the_kids_room_a_tapped_lock_pays_at_once()
+    {
+        Game.Load("KidsRoom");
+        Game.Tap("lockIcon_kd3");
+        Game.Send("LockIcon");
+        Game.Wait(1);
+        Assert.Equal(-500, PlayerPrefs.GetInt("revenue"));
+        Assert.Equal("-500", Text("Coin_text"));
+        Assert.Equal(1, PlayerPrefs.GetInt("lockIcon_kd3"));
+        Assert.True(Button("Sign3"));
+        Assert.False(Active("lockIcon_kd3"));
+    }
+
+    [Theory, MemberData(nameof(Scenes))]
+    public void Close_and_ok1_hand_the_lock_back(string scene)
+    {
+        Room room = Rooms[scene];
+        string lockIcon = "lockIcon_" + room.Locks + 4;
+        Game.Load(scene);
+        Game.Tap(lockIcon);
+        O("Purchaze_Pannel").SetActive(true);
+        O(lockIcon).GetComponent<tk2dButton>().enabled = false;
+        Game.Send("Close");
+        Game.Wait(1);
+        Assert.False(Active("Purchaze_Pannel"));
+        Assert.True(Button(lockIcon));
+        O("Not_Purched").SetActive(true);
+        O(lockIcon).GetComponent<BoxCollider>().enabled = false;
+        Game.Send("panel_open", 1);
+        Game.Send("ok1");
+        Game.Wait(1);
+        Assert.False(Active("Not_Purched"));
+        Assert.True(Collider(room.Part) && Collider(lockIcon));
+        Assert.Empty(OpenLists);
+    }
+
+    // Job 7, and back through the example's load.
+    [Theory, MemberData(nameof(Scenes))]
+    public void The_mini_game_remembers_the_room(string scene)
+    {
+        MonoBehaviour room = Game.Load(scene);
+        Game.Send("Miniegame");
+        Game.Wait(1);
+        Assert.Equal(scene, GameManager.Instance.Scene_mini);
+        Assert.Equal("main", Application.levelAsked);
+        Assert.True(O("bg_sound").GetComponent<AudioSource>().mute);
+        Assert.StartsWith("loaded " + scene, Game.Run("load"));
+        Assert.Equal(room.GetType(), Game.Room.GetType());
+    }
+
+    // Job 8.
+    [Theory, MemberData(nameof(Scenes))]
+    public void Escape_goes_back_to_the_selection(string scene)
+    {
+        Game.Load(scene);
+        Engine.Hold(KeyCode.Escape, Game.FrameSeconds);
+        Assert.Equal("selection", Application.levelAsked);
+    }
+
+    // Job 9.
+    [Theory, MemberData(nameof(Scenes))]
+    public void Restat_forgets_the_saved_parts(string scene)
+    {
+        Room room = Rooms[scene];
+        Game.Load(scene);
+        Game.Send(room.Picks[0], 1);
+        Game.Send("restat");
+        Assert.Equal(0, PlayerPrefs.GetInt(room.IconKey));
+        Assert.Equal("", PlayerPrefs.GetString(room.ChangeKey));
+        Game.Load(scene);
+        Game.Wait(1);
+        Assert.Null(Sprite(room.Part));
+        Assert.True(Active(room.FirstSign));
+        Assert.False(Active(room.NextSign));
+    }
+
+    // Job 10, and the mend of the celebration that restarted every frame.
+    [Fact]
+    public void All_nine_bedroom_picks_celebrate_once()
+    {
+        Game.Load("Bedroom");
+        foreach (string pick in Rooms["Bedroom"].Picks.Take(8))
+            Game.Send(pick, 1);
+        Game.Wait(1);
+        Assert.False(O("Final").GetComponent<ParticleSystem>().isPlaying);
+        Game.Send("painting_change", 1);
+        Game.Wait(1);
+        Assert.True(O("Final").GetComponent<ParticleSystem>().isPlaying);
+        Assert.True(Sounds("mind blowing") && Sounds("magic"));
     }
 }

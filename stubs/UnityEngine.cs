@@ -281,7 +281,7 @@ namespace UnityEngine
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         internal static void Add(MonoBehaviour behaviour)
         {

@@ -98,8 +98,7 @@ public static class Game
         }
         catch (Exception e)
         {
-            e = e.InnerException ?? e;
-            Debug.Log(e.GetType().Name + ": " + e.Message);
+            Debug.LogException(e.InnerException ?? e);
         }
         return true;
     }

@@ -201,7 +201,7 @@ namespace UnityEngine
                 }
                 catch (Exception e)
                 {
-                    Debug.Log(e.GetType().Name + ": " + e.Message);
+                    Debug.LogException(e);
                     break;
                 }
                 if (routine.Current is IEnumerator nested)
@@ -268,6 +268,8 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
+
+        public static void LogException(Exception exception) => Log(exception.GetType().Name + ": " + exception.Message);
     }
 
     /// <summary>
@@ -350,7 +352,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+                Debug.LogException(e.InnerException);
             }
         }
     }

@@ -6,8 +6,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of shared/JOBS.md in every room, through the room scripts as the example's scene joins
-/// them. The engine's scene, time and PlayerPrefs are shared, so each test starts afresh.
+/// Every job of every room, through the room scripts as the example's scene joins them. The
+/// engine's scene, time and PlayerPrefs are shared, so each test starts afresh.
 /// </summary>
 public class RoomTests
 {

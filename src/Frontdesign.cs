@@ -57,9 +57,8 @@ public class Frontdesign : MonoBehaviour {
 			 	Wall.GetComponent<BoxCollider>().enabled=true;
 			if(PlayerPrefs.GetString("wall_change2")!=null)
 			{
-			// The loop starts at 1, so a saved name equal to element 0's name is not restored.
 			// Names are matched by text, so sprite names within one list must be distinct.
-			for(int i =1;i < wall_list.Length;i++)
+			for(int i =0;i < wall_list.Length;i++)
 			  {
 
 				 if(PlayerPrefs.GetString("wall_change2") == wall_list[i].name)
@@ -81,7 +80,7 @@ public class Frontdesign : MonoBehaviour {
 				Door.GetComponent<BoxCollider>().enabled=true;
 				 if(PlayerPrefs.GetString("door_change")!=null)
 				 {
-					for(int i =1;i < door_list.Length;i++)
+					for(int i =0;i < door_list.Length;i++)
 				 		 {
 
 				 		if(PlayerPrefs.GetString("door_change") == door_list[i].name)
@@ -103,7 +102,7 @@ public class Frontdesign : MonoBehaviour {
 					Plant.GetComponent<BoxCollider>().enabled=true;
 					 if(PlayerPrefs.GetString("plant_change")!=null)
 					 {
-						for( int i =1;i < Plant_list.Length;i++)
+						for( int i =0;i < Plant_list.Length;i++)
 					 		{
 					 		if(PlayerPrefs.GetString("plant_change") == Plant_list[i].name)
 						   		{
@@ -122,7 +121,7 @@ public class Frontdesign : MonoBehaviour {
 					Fance.GetComponent<BoxCollider>().enabled=true;
 				 if(PlayerPrefs.GetString("fance_change")!=null)
 				 	{
-					for( int i =1;i < fance_list.Length;i++)
+					for( int i =0;i < fance_list.Length;i++)
 				 		{
 				 		if(PlayerPrefs.GetString("fance_change") == fance_list[i].name)
 					   		{
@@ -146,7 +145,7 @@ public class Frontdesign : MonoBehaviour {
 				Roof.GetComponent<BoxCollider>().enabled=true;
 				 if(PlayerPrefs.GetString("roof_change")!=null)
 				 {
-				for( int i =1;i < roof_list.Length;i++)
+				for( int i =0;i < roof_list.Length;i++)
 				 {
 				 if(PlayerPrefs.GetString("roof_change") == roof_list[i].name)
 				   {
@@ -166,7 +165,7 @@ public class Frontdesign : MonoBehaviour {
 
 				 if(PlayerPrefs.GetString("window_change2")!=null)
 				 {
-			for(int i =1;i < window_list.Length;i++)
+			for(int i =0;i < window_list.Length;i++)
 				 {
 				 if(PlayerPrefs.GetString("window_change2") == window_list[i].name)
 				   {
@@ -665,7 +664,10 @@ public class Frontdesign : MonoBehaviour {
 		Application.LoadLevel ("main");
 		// LoadLevel finishes at the end of the frame, so bg_sound can still be found and muted
 		// here. Start unmutes it on return.
-		GameObject.Find ("bg_sound").GetComponent<AudioSource>().mute = true;
+		GameObject tempGO_bg_sound = GameObject.Find("bg_sound");
+		if (tempGO_bg_sound != null) {
+			tempGO_bg_sound.GetComponent<AudioSource>().mute = true;
+		}
 	}
 	private IEnumerator LockIcon(){
 		yield return new WaitForSeconds (0.2f);

@@ -54,9 +54,8 @@ public class bedroom : MonoBehaviour
             bed.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("bed_change") != null)
             {
-                // Restoring starts at index 1, so a saved name that matches only element 0 of the
-                // list is never restored. If two sprites share a name, the later one wins.
-                for (int i = 1; i < bed_list.Length; i++)
+                // If two sprites share a name, the later one wins.
+                for (int i = 0; i < bed_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("bed_change") == bed_list[i].name)
                     {
@@ -77,7 +76,7 @@ public class bedroom : MonoBehaviour
             painting.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("table_change") != null)
             {
-                for (int i = 1; i < table_list.Length; i++)
+                for (int i = 0; i < table_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("table_change") == table_list[i].name)
                     {
@@ -97,7 +96,7 @@ public class bedroom : MonoBehaviour
             closet.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("closet_change") != null)
             {
-                for (int i = 1; i < closet_list.Length; i++)
+                for (int i = 0; i < closet_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("closet_change") == closet_list[i].name)
                     {
@@ -115,7 +114,7 @@ public class bedroom : MonoBehaviour
             lamp.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("lamp_change") != null)
             {
-                for (int i = 1; i < lamp_list.Length; i++)
+                for (int i = 0; i < lamp_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("lamp_change") == lamp_list[i].name)
                     {
@@ -133,7 +132,7 @@ public class bedroom : MonoBehaviour
             floor.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("floor_change") != null)
             {
-                for (int i = 1; i < floor_list.Length; i++)
+                for (int i = 0; i < floor_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("floor_change") == floor_list[i].name)
                     {
@@ -151,7 +150,7 @@ public class bedroom : MonoBehaviour
             clock.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("clock_change") != null)
             {
-                for (int i = 1; i < clock_list.Length; i++)
+                for (int i = 0; i < clock_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("clock_change") == clock_list[i].name)
                     {
@@ -169,7 +168,7 @@ public class bedroom : MonoBehaviour
             wall.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("wall_change") != null)
             {
-                for (int i = 1; i < wall_list.Length; i++)
+                for (int i = 0; i < wall_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("wall_change") == wall_list[i].name)
                     {
@@ -187,7 +186,7 @@ public class bedroom : MonoBehaviour
             vase.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("vase_change") != null)
             {
-                for (int i = 1; i < vase_list.Length; i++)
+                for (int i = 0; i < vase_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("vase_change") == vase_list[i].name)
                     {
@@ -204,7 +203,7 @@ public class bedroom : MonoBehaviour
             painting.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("painting_change") != null)
             {
-                for (int i = 1; i < painting_list.Length; i++)
+                for (int i = 0; i < painting_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("painting_change") == painting_list[i].name)
                     {
@@ -865,10 +864,14 @@ public class bedroom : MonoBehaviour
     {
         GameManager.Instance.Scene_mini = "Bedroom";
         yield return new WaitForSeconds(0.3f);
-        // The muting below runs on the next resume of the coroutine and depends on bg_sound
-        // surviving the scene load. Start unmutes it when this scene loads again.
+        // LoadLevel finishes at the end of the frame, so bg_sound can still be found and muted
+        // right after the call. Start unmutes it when this scene loads again.
         Application.LoadLevel("main");
-        GameObject.Find("bg_sound").GetComponent<AudioSource>().mute = true;
+        GameObject bgm = GameObject.Find("bg_sound");
+        if (bgm)
+        {
+            bgm.GetComponent<AudioSource>().mute = true;
+        }
     }
 
     /// <summary>

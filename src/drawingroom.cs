@@ -86,10 +86,9 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("wall_change1") != null) {
 				
-				// The loop starts at 1, so index 0 of each list is never restored. The match is on
-				// sprite name, so renaming a sprite asset means a saved choice no longer finds its
-				// sprite and the item stays as the scene left it.
-				for (int i = 1; i < wall_list.Length; i++) {
+				// The match is on sprite name, so renaming a sprite asset means a saved choice no longer
+				// finds its sprite and the item stays as the scene left it.
+				for (int i = 0; i < wall_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("wall_change1") == wall_list[i].name) {
 						
@@ -113,7 +112,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("floor_change1") != null) {
 				
-				for (int i = 1; i < floor_list.Length; i++) {
+				for (int i = 0; i < floor_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("floor_change1") == floor_list[i].name) {
 						
@@ -138,7 +137,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("window_change1") != null) {
 				
-				for (int i = 1; i < window_list.Length; i++) {
+				for (int i = 0; i < window_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("window_change1") == window_list[i].name) {
 						
@@ -162,7 +161,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("book_change1") != null) {
 				
-				for (int i = 1; i < bookshelf_list.Length; i++) {
+				for (int i = 0; i < bookshelf_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("book_change1") == bookshelf_list[i].name) {
 						
@@ -187,7 +186,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("painting_change1") != null) {
 				
-				for (int i = 1; i < painting_list.Length; i++) {
+				for (int i = 0; i < painting_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("painting_change1") == painting_list[i].name) {
 						
@@ -212,7 +211,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("clock_change1") != null) {
 				
-				for (int i = 1; i < clock_list.Length; i++) {
+				for (int i = 0; i < clock_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("clock_change1") == clock_list[i].name) {
 						
@@ -236,7 +235,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("vase_change1") != null) {
 				
-				for (int i = 1; i < vase_list.Length; i++) {
+				for (int i = 0; i < vase_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("vase_change1") == vase_list[i].name) {
 						
@@ -260,7 +259,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("couch_change1") != null) {
 				
-				for (int i = 1; i < couch_list.Length; i++) {
+				for (int i = 0; i < couch_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("couch_change1") == couch_list[i].name) {
 						
@@ -284,7 +283,7 @@ public class drawingroom : MonoBehaviour
 			Table.GetComponent<BoxCollider>().enabled = true;
 			if (PlayerPrefs.GetString("table_change1") != null) {
 				
-				for (int i = 1; i < table_list.Length; i++) {
+				for (int i = 0; i < table_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("table_change1") == table_list[i].name) {
 						
@@ -307,7 +306,7 @@ public class drawingroom : MonoBehaviour
 			
 			if (PlayerPrefs.GetString("light_change1") != null) {
 				
-				for (int i = 1; i < light_list.Length; i++) {
+				for (int i = 0; i < light_list.Length; i++) {
 					
 					if (PlayerPrefs.GetString("light_change1") == light_list[i].name) {
 						
@@ -1285,7 +1284,9 @@ public class drawingroom : MonoBehaviour
 		
 		// LoadLevel takes effect at the end of the frame, so this line still runs in this scene
 		// and mutes the music before it carries on.
-		GameObject.Find("bg_sound").GetComponent<AudioSource>().mute = true;
+		if (GameObject.Find( "bg_sound" )) {
+			GameObject.Find( "bg_sound" ).GetComponent<AudioSource>().mute = true;
+		}
 		
 	}
 	

@@ -88,9 +88,7 @@ public class kidsRoom : MonoBehaviour
             // scene sprite and active state.
             if (PlayerPrefs.GetString("wall_change3") != null)
             {
-                // Starts at 1, so a saved name equal to element 0 of the list is never restored.
-                // The same holds for every list below.
-                for (int i = 1; i < this.wall_list.Length; i++)
+                for (int i = 0; i < this.wall_list.Length; i++)
                 {
                     if (PlayerPrefs.GetString("wall_change3") == this.wall_list[i].name)
                     {
@@ -108,7 +106,7 @@ public class kidsRoom : MonoBehaviour
             this.Bed.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("bed_change2") != null)
             {
-                for (int j = 1; j < this.bed_list.Length; j++)
+                for (int j = 0; j < this.bed_list.Length; j++)
                 {
                     if (PlayerPrefs.GetString("bed_change2") == this.bed_list[j].name)
                     {
@@ -126,7 +124,7 @@ public class kidsRoom : MonoBehaviour
             this.Clost.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("clost_change2") != null)
             {
-                for (int k = 1; k < this.clost_list.Length; k++)
+                for (int k = 0; k < this.clost_list.Length; k++)
                 {
                     if (PlayerPrefs.GetString("clost_change2") == this.clost_list[k].name)
                     {
@@ -144,7 +142,7 @@ public class kidsRoom : MonoBehaviour
             this.Floor.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("floor_change3") != null)
             {
-                for (int l = 1; l < this.floor_list.Length; l++)
+                for (int l = 0; l < this.floor_list.Length; l++)
                 {
                     if (PlayerPrefs.GetString("floor_change3") == this.floor_list[l].name)
                     {
@@ -162,7 +160,7 @@ public class kidsRoom : MonoBehaviour
             this.Painting.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("painting_change3") != null)
             {
-                for (int m = 1; m < this.Painting_list.Length; m++)
+                for (int m = 0; m < this.Painting_list.Length; m++)
                 {
                     if (PlayerPrefs.GetString("painting_change3") == this.Painting_list[m].name)
                     {
@@ -180,7 +178,7 @@ public class kidsRoom : MonoBehaviour
             this.Table.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("table_change3") != null)
             {
-                for (int n = 1; n < this.table_list.Length; n++)
+                for (int n = 0; n < this.table_list.Length; n++)
                 {
                     if (PlayerPrefs.GetString("table_change3") == this.table_list[n].name)
                     {
@@ -198,7 +196,7 @@ public class kidsRoom : MonoBehaviour
             this.Toy.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("toy_change") != null)
             {
-                for (int num = 1; num < this.toy_list.Length; num++)
+                for (int num = 0; num < this.toy_list.Length; num++)
                 {
                     if (PlayerPrefs.GetString("toy_change") == this.toy_list[num].name)
                     {
@@ -729,7 +727,11 @@ public class kidsRoom : MonoBehaviour
         // LoadLevel switches scenes at the end of the frame, so "bg_sound" can still be found and
         // muted right after the call.
         Application.LoadLevel("main");
-        GameObject.Find("bg_sound").GetComponent<AudioSource>().mute = true;
+        GameObject gameObject = GameObject.Find("bg_sound");
+        if (gameObject != null)
+        {
+            gameObject.GetComponent<AudioSource>().mute = true;
+        }
         yield break;
     }
 

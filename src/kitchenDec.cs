@@ -43,7 +43,7 @@ public class kitchenDec : MonoBehaviour {
             if (PlayerPrefs.GetString("wall_change4") != null) {
                 // The saved value is a sprite name, so the names inside each list must be unique
                 // for the right sprite to come back.
-                for (int i = 1; i < wall_list.Length; i++) {
+                for (int i = 0; i < wall_list.Length; i++) {
                     if (PlayerPrefs.GetString("wall_change4") == wall_list[i].name) {
                         Wall.GetComponent<SpriteRenderer>().sprite = wall_list[i];
                         Wall.SetActive(true);
@@ -57,7 +57,7 @@ public class kitchenDec : MonoBehaviour {
             Helper.Instance.enable_disable_objects(chair_sign, true, 0);
             Cab.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("cab_change") != null) {
-                for (int i = 1; i < cab_list.Length; i++) {
+                for (int i = 0; i < cab_list.Length; i++) {
                     if (PlayerPrefs.GetString("cab_change") == cab_list[i].name) {
                         Cab.GetComponent<SpriteRenderer>().sprite = cab_list[i];
                         Cab.SetActive(true);
@@ -71,7 +71,7 @@ public class kitchenDec : MonoBehaviour {
             Helper.Instance.enable_disable_objects(Floor_sign, true, 0);
             Chair.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("chair_change4") != null) {
-                for (int i = 1; i < chair_list.Length; i++) {
+                for (int i = 0; i < chair_list.Length; i++) {
                     if (PlayerPrefs.GetString("chair_change4") == chair_list[i].name) {
                         Chair.GetComponent<SpriteRenderer>().sprite = chair_list[i];
                         Chair.SetActive(true);
@@ -85,7 +85,7 @@ public class kitchenDec : MonoBehaviour {
             Helper.Instance.enable_disable_objects(Frij_sign, true, 0);
             Floor.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("floor_change5") != null) {
-                for (int i = 1; i < floor_list.Length; i++) {
+                for (int i = 0; i < floor_list.Length; i++) {
                     if (PlayerPrefs.GetString("floor_change5") == floor_list[i].name) {
                         Floor.GetComponent<SpriteRenderer>().sprite = floor_list[i];
                         Floor.SetActive(true);
@@ -99,7 +99,7 @@ public class kitchenDec : MonoBehaviour {
             Helper.Instance.enable_disable_objects(Painting_sign, true, 0);
             Frij.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("frij_change") != null) {
-                for (int i = 1; i < frij_list.Length; i++) {
+                for (int i = 0; i < frij_list.Length; i++) {
                     if (PlayerPrefs.GetString("frij_change") == frij_list[i].name) {
                         Frij.GetComponent<SpriteRenderer>().sprite = frij_list[i];
                         Frij.SetActive(true);
@@ -113,7 +113,7 @@ public class kitchenDec : MonoBehaviour {
             Helper.Instance.enable_disable_objects(Painting_sign, false, 0);
             Painting.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("painting_change5") != null) {
-                for (int i = 1; i < painting_list.Length; i++) {
+                for (int i = 0; i < painting_list.Length; i++) {
                     if (PlayerPrefs.GetString("painting_change5") == painting_list[i].name) {
                         Painting.GetComponent<SpriteRenderer>().sprite = painting_list[i];
                         Painting.SetActive(true);
@@ -446,7 +446,10 @@ public class kitchenDec : MonoBehaviour {
         GameManager.Instance.Scene_mini = "Kitchen";
         yield return new WaitForSeconds(0.3f);
         Application.LoadLevel("main");
-        GameObject.Find("bg_sound").GetComponent<AudioSource>().mute = true;
+        GameObject bgsound = GameObject.Find("bg_sound");
+        if (bgsound != null) {
+            bgsound.GetComponent<AudioSource>().mute = true;
+        }
     }
 
     /// <summary>

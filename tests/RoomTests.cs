@@ -148,7 +148,8 @@ public class RoomTests
         Assert.Equal(scene == "Kitchen" ? adsAsked : adsAsked + 1, DXAdTool.Instance.touchAdsAsked);
     }
 
-    // Every pick of the chain shows the next sign; entered again, the chain ends with no sign shown.
+    // Every pick of the chain shows the next sign; entered again, each part comes back with its first
+    // sprite and the chain ends with no sign shown.
     [Theory, MemberData(nameof(Scenes))]
     public void The_whole_chain_unlocks_in_order_and_comes_back(string scene)
     {
@@ -156,14 +157,14 @@ public class RoomTests
         Game.Load(scene);
         for (int step = 0; step < room.Picks.Length; step++)
         {
-            Game.Send(room.Picks[step], 1);
+            Game.Send(room.Picks[step], 0);
             Game.Wait(2);
             Assert.False(Active(room.Signs[step]));
             Assert.True(step + 1 == room.Signs.Length || Active(room.Signs[step + 1]), room.Signs[step]);
         }
         Game.Load(scene);
         Game.Wait(1);
-        Assert.All(room.Parts, part => Assert.True(Sprite(part) != null && Collider(part), part));
+        Assert.All(room.Parts, part => Assert.True(Sprite(part).EndsWith("_0") && Collider(part), part));
         Assert.All(room.Signs, sign => Assert.False(Active(sign), sign));
     }
 

@@ -21,7 +21,7 @@ public class bedroom : MonoBehaviour
     public GameObject bed_sign, table_sign, closet_sign, lamp_sign, floor_sign, clock_sign, wall_sign, vase_sign, painting_sign, girl, pop, text, Coin_text;
     public GameObject Purchaze_Pannel, Coin_purchazed, Not_Purched;
     public GameObject bed, table1, table2, closet, lamp, floor, clock, wall, vase, painting;
-    bool b, c, d, e, f, g, h, l, k;
+    bool bed_picked, table_picked, closet_picked, lamp_picked, floor_picked, clock_picked, wall_picked, vase_picked, painting_picked;
 
     void Start()
     {
@@ -262,9 +262,9 @@ public class bedroom : MonoBehaviour
         // These are true only for pieces chosen during this session, not for restored ones, so the
         // celebration needs all nine picks in one visit. They are cleared when it starts, so it
         // plays once.
-        if (b && c && d && e && f && g && h && l && k)
+        if (bed_picked && table_picked && closet_picked && lamp_picked && floor_picked && clock_picked && wall_picked && vase_picked && painting_picked)
         {
-            b = c = d = e = f = g = h = l = k = false;
+            bed_picked = table_picked = closet_picked = lamp_picked = floor_picked = clock_picked = wall_picked = vase_picked = painting_picked = false;
             GameObject.Find("Final").GetComponent<ParticleSystem>().Play();
             GameObject.Find("mind blowing").GetComponent<AudioSource>().Play();
             GameObject.Find("magic").GetComponent<AudioSource>().PlayDelayed(0.2f);
@@ -494,7 +494,7 @@ public class bedroom : MonoBehaviour
     public void bed_change(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        b = true;
+        bed_picked = true;
         // Random.Range with int arguments excludes the upper bound, so X is 1, 2 or 3. Each value
         // chooses a start point: left, above, or right.
         int X = UnityEngine.Random.Range(1, 4);
@@ -531,7 +531,7 @@ public class bedroom : MonoBehaviour
     public void table_change(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        c = true;
+        table_picked = true;
         PlayerPrefs.SetInt("table_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
         table1.SetActive(true);
@@ -569,7 +569,7 @@ public class bedroom : MonoBehaviour
     public void closet_change(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        d = true;
+        closet_picked = true;
         PlayerPrefs.SetInt("closet_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
         closet.SetActive(true);
@@ -600,7 +600,7 @@ public class bedroom : MonoBehaviour
     public void lamp_change(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        e = true;
+        lamp_picked = true;
         PlayerPrefs.SetInt("lamp_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
         lamp.SetActive(true);
@@ -631,7 +631,7 @@ public class bedroom : MonoBehaviour
     public void floor_change(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        f = true;
+        floor_picked = true;
         PlayerPrefs.SetInt("floor_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
         floor.SetActive(true);
@@ -664,7 +664,7 @@ public class bedroom : MonoBehaviour
     public void clock_change(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        g = true;
+        clock_picked = true;
         PlayerPrefs.SetInt("clock_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
         clock.SetActive(true);
@@ -699,7 +699,7 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         PlayerPrefs.SetInt("wall_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
-        h = true;
+        wall_picked = true;
         wall.SetActive(true);
         wall_sign.SetActive(false);
         if (X == 1)
@@ -730,7 +730,7 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         PlayerPrefs.SetInt("vase_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
-        l = true;
+        vase_picked = true;
         vase.SetActive(true);
         vase_sign.SetActive(false);
         if (X == 1)
@@ -761,7 +761,7 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         PlayerPrefs.SetInt("painting_icon", 1);
         int X = UnityEngine.Random.Range(1, 4);
-        k = true;
+        painting_picked = true;
         painting.SetActive(true);
         painting_sign.SetActive(false);
         if (X == 1)

@@ -16,7 +16,7 @@ public class bedroom : MonoBehaviour
     public Sprite[] vase_list;
     public Sprite[] painting_list;
     public GameObject[] Sign;
-    int a = 0;
+    int praise_count = 0;
     public GameObject bed_panel, table_panel, closet_panel, lamp_panel, floor_panel, clock_panel, wall_panel, vase_panel, painting_panel;
     public GameObject bed_sign, table_sign, closet_sign, lamp_sign, floor_sign, clock_sign, wall_sign, vase_sign, painting_sign, girl, pop, text, Coin_text;
     public GameObject Purchaze_Pannel, Coin_purchazed, Not_Purched;
@@ -275,19 +275,19 @@ public class bedroom : MonoBehaviour
     {
         // Cycles the praise voice through three clips: 1 plays "amazing", 2 plays "cool", 3 plays
         // "perfect" and resets the counter to 0.
-        a++;
-        if (a == 1)
+        praise_count++;
+        if (praise_count == 1)
         {
             GameObject.Find("amazing (1)").GetComponent<AudioSource>().Play();
         }
-        if (a == 2)
+        if (praise_count == 2)
         {
             GameObject.Find("cool (1)").GetComponent<AudioSource>().Play();
         }
-        if (a == 3)
+        if (praise_count == 3)
         {
             GameObject.Find("perfect_02 (1)").GetComponent<AudioSource>().Play();
-            a = 0;
+            praise_count = 0;
         }
         // Colliders stay off until the slide-in tween (0.5 s) has had time to finish, so the piece
         // is not tapped again mid-animation.

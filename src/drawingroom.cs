@@ -54,7 +54,7 @@ public class drawingroom : MonoBehaviour
 	public GameObject girl;
 	public GameObject pop;
 	public GameObject text;
-	int a;
+	int praise_count;
 	public GameObject[] Sign;
 
 
@@ -691,9 +691,9 @@ public class drawingroom : MonoBehaviour
 		// The counter cycles through 1, 2 and 3 and then resets to 0, so successive placements
 		// rotate through three voice clips. Each clip object must exist and be active for Find to
 		// return it.
-		a = a+1;
+		praise_count = praise_count+1;
 		
-		if (a == 1) {
+		if (praise_count == 1) {
 			
 			GameObject.Find("amazing (1)").GetComponent<AudioSource>().Play();
 			
@@ -701,18 +701,18 @@ public class drawingroom : MonoBehaviour
 			
 		}
 		
-		if (a == 2) {
+		if (praise_count == 2) {
 			
 			
 			GameObject.Find("cool (1)").GetComponent<AudioSource>().Play();
 			
 			
 		}
-		if (a == 3) {
+		if (praise_count == 3) {
 			
 			
 			GameObject.Find("perfect_02 (1)").GetComponent<AudioSource>().Play();
-			a = 0;
+			praise_count = 0;
 			
 			
 		}

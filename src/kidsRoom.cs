@@ -37,7 +37,7 @@ public class kidsRoom : MonoBehaviour
     public GameObject girl;
     public GameObject pop;
     public GameObject text;
-    private int a;
+    private int praise_count;
     public GameObject Coin_text;
     public GameObject[] Sign;
     public GameObject Purchaze_Pannel;
@@ -380,25 +380,25 @@ public class kidsRoom : MonoBehaviour
     }
 
     /// <summary>
-    /// a cycles 1, 2, 3, then back to 0, so the three praise sounds play in turn, one per call.
-    /// Each name is looked up with GameObject.Find, so each sound object must be active in the
-    /// scene.
+    /// praise_count cycles 1, 2, 3, then back to 0, so the three praise sounds play in turn, one
+    /// per call. Each name is looked up with GameObject.Find, so each sound object must be active
+    /// in the scene.
     /// </summary>
     private IEnumerator Ok()
     {
-        this.a++;
-        if (this.a == 1)
+        this.praise_count++;
+        if (this.praise_count == 1)
         {
             GameObject.Find("amazing (1)").GetComponent<AudioSource>().Play();
         }
-        if (this.a == 2)
+        if (this.praise_count == 2)
         {
             GameObject.Find("cool (1)").GetComponent<AudioSource>().Play();
         }
-        if (this.a == 3)
+        if (this.praise_count == 3)
         {
             GameObject.Find("perfect_02 (1)").GetComponent<AudioSource>().Play();
-            this.a = 0;
+            this.praise_count = 0;
         }
         // Turns the item colliders back on, undoing close_all_colider().
         this.Wall.GetComponent<BoxCollider>().enabled = true;

@@ -400,18 +400,18 @@ public class Frontdesign : MonoBehaviour {
 
 	public void Wall_list(int i){
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		// The integer overload excludes the max, so a is 1, 2 or 3, picking one of three
-		// off-screen start points.
-		int a = Random.Range (1,4);
+		// The integer overload excludes the max, so start_point is 1, 2 or 3, picking one of
+		// three off-screen start points.
+		int start_point = Random.Range (1,4);
 		wall_panel.SetActive (true);
 		Wall_sign.SetActive (false);
-		if (a == 1) {
+		if (start_point == 1) {
 			Wall.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			Wall.transform.localPosition = new Vector2 (-0.2887959f,2.0f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			Wall.transform.localPosition = new Vector2 (10,0);
 		}
 		// Tweens from the random start to the fixed resting spot over 0.5 s. Snapping is off, so
@@ -432,16 +432,16 @@ public class Frontdesign : MonoBehaviour {
 
 	public void Door_list(int i){
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int a = Random.Range (1,4);
+		int start_point = Random.Range (1,4);
 		door_panel.SetActive (true);
 		Door_sign.SetActive (false);
-		if (a == 1) {
+		if (start_point == 1) {
 			Door.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			Door.transform.localPosition = new Vector2 (0f,-12f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			Door.transform.localPosition = new Vector2 (10,0);
 		}
 		Door.transform.DOLocalMove (new Vector2 (1.22f, -2.435f), 0.5f, false);
@@ -460,16 +460,16 @@ public class Frontdesign : MonoBehaviour {
 	/// </summary>
 	public void DoorTop_list1(int i){
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int a = Random.Range (1,4);
+		int start_point = Random.Range (1,4);
 		DoorTop_panel.SetActive (true);
 		Doortop_sign.SetActive (false);
-		if (a == 1) {
+		if (start_point == 1) {
 			DoorTop.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			DoorTop.transform.localPosition = new Vector2 (0f,-12f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			DoorTop.transform.localPosition = new Vector2 (0,10);
 		}
 		DoorTop.transform.DOLocalMove (new Vector2 (1.22f, -1.88f), 0.5f, false);
@@ -480,16 +480,16 @@ public class Frontdesign : MonoBehaviour {
 
 	public void	Plant_list1(int i){
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int a = Random.Range (1,4);
+		int start_point = Random.Range (1,4);
 		Plant_panel.SetActive (true);
 		Plant_sign.SetActive (false);
-		if (a == 1) {
+		if (start_point == 1) {
 			Plant.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			Plant.transform.localPosition = new Vector2 (0f,-12f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			Plant.transform.localPosition = new Vector2 (0, 10);
 		}
 		Plant.transform.DOLocalMove (new Vector2 (0.64f, -2.79f), 0.5f, false);
@@ -505,30 +505,30 @@ public class Frontdesign : MonoBehaviour {
 
 	public void Fance_list1(int i){
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int a = Random.Range (1,4);
+		int start_point = Random.Range (1,4);
 		fance_panel.SetActive (true);
 		Fance_sign.SetActive (false);
-		if (a == 1) {
+		if (start_point == 1) {
 			Fance.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			Fance.transform.localPosition = new Vector2 (0f,-12f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			Fance.transform.localPosition = new Vector2 (0,10);
 		}
 		Fance.transform.DOLocalMove (new Vector2 (-2.1f, -3.00f), 0.5f, false);
 		Fance.GetComponent<SpriteRenderer> ().sprite = fance_list [i];
 		GameObject.Find ("fance_sparkle").GetComponent<ParticleSystem>().Play();
 
-		// The second fence half reuses the same a, so both halves fly in from the same side.
-		if (a == 1) {
+		// The second fence half reuses the same start_point, so both halves fly in from the same side.
+		if (start_point == 1) {
 			Fance1.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			Fance1.transform.localPosition = new Vector2 (0f,-12f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			Fance1.transform.localPosition = new Vector2 (0,10);
 		}
 		Fance1.transform.DOLocalMove (new Vector2 (4.29f, -3.00f), 0.5f, false);
@@ -546,16 +546,16 @@ public class Frontdesign : MonoBehaviour {
 
 	public void Roof_list1(int i){
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int a = Random.Range (1,4);
+		int start_point = Random.Range (1,4);
 		roof_panel.SetActive (true);
 		Roof_sign.SetActive (false);
-		if (a == 1) {
+		if (start_point == 1) {
 			Roof.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			Roof.transform.localPosition = new Vector2 (0f,-12f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			Roof.transform.localPosition = new Vector2 (0,10);
 		}
 		Roof.transform.DOLocalMove (new Vector2 (1.22f, 1.41f), 0.5f, false);
@@ -571,22 +571,22 @@ public class Frontdesign : MonoBehaviour {
 
 	public void Window_list1(int i){
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int a = Random.Range (1,4);
+		int start_point = Random.Range (1,4);
 		window_panel.SetActive (true);
 		Window_sign.SetActive (false);
-		if (a == 1) {
+		if (start_point == 1) {
 			Window.transform.localPosition = new Vector2 (-10f,0f);
 			Window1.transform.localPosition = new Vector2 (-10f,0f);
 			Window2.transform.localPosition = new Vector2 (-10f,0f);
 			Window3.transform.localPosition = new Vector2 (-10f,0f);
 		}
-		if (a == 2) {
+		if (start_point == 2) {
 			Window.transform.localPosition = new Vector2 (0f,-12f);
 			Window1.transform.localPosition = new Vector2 (0f,-12f);
 			Window2.transform.localPosition = new Vector2 (0f,-12f);
 			Window3.transform.localPosition = new Vector2 (0f,-12f);
 		}
-		if (a == 3) {
+		if (start_point == 3) {
 			Window.transform.localPosition = new Vector2 (0,10);
 			Window1.transform.localPosition = new Vector2 (0,10);
 			Window2.transform.localPosition = new Vector2 (0,10);

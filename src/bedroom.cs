@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using System;
 
 public class bedroom : MonoBehaviour
 {
@@ -495,16 +494,16 @@ public class bedroom : MonoBehaviour
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
         bed_picked = true;
-        // Random.Range with int arguments excludes the upper bound, so X is 1, 2 or 3. Each value
-        // chooses a start point: left, above, or right.
-        int X = UnityEngine.Random.Range(1, 4);
+        // Random.Range with int arguments excludes the upper bound, so start_point is 1, 2 or 3.
+        // Each value chooses a start point: left, above, or right.
+        int start_point = Random.Range(1, 4);
         bed.SetActive(true);
         bed_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
             bed.transform.localPosition = new Vector2(-10, 0);
-        if (X == 2)
+        if (start_point == 2)
             bed.transform.localPosition = new Vector2(-0.2887959f, 2);
-        if (X == 3)
+        if (start_point == 3)
             bed.transform.localPosition = new Vector2(10, 0);
         // The tween is started before the sprite is swapped. Both happen in the same frame, so the
         // new sprite is what the player sees moving.
@@ -533,21 +532,21 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         table_picked = true;
         PlayerPrefs.SetInt("table_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         table1.SetActive(true);
         table2.SetActive(true);
         table_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             table1.transform.localPosition = new Vector2(-10, 0);
             table2.transform.localPosition = new Vector2(-10, 0);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             table1.transform.localPosition = new Vector2(-0.2887959f, 2);
             table2.transform.localPosition = new Vector2(-0.2887959f, 2);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             table1.transform.localPosition = new Vector2(10, 0);
             table2.transform.localPosition = new Vector2(10, 0);
@@ -571,18 +570,18 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         closet_picked = true;
         PlayerPrefs.SetInt("closet_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         closet.SetActive(true);
         closet_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             closet.transform.localPosition = new Vector2(-10, 0);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             closet.transform.localPosition = new Vector2(-0.2887959f, 2);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             closet.transform.localPosition = new Vector2(10, 0);
         }
@@ -602,18 +601,18 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         lamp_picked = true;
         PlayerPrefs.SetInt("lamp_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         lamp.SetActive(true);
         lamp_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             lamp.transform.localPosition = new Vector2(-10, 0);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             lamp.transform.localPosition = new Vector2(-0.2887959f, 2);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             lamp.transform.localPosition = new Vector2(10, 0);
         }
@@ -633,18 +632,18 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         floor_picked = true;
         PlayerPrefs.SetInt("floor_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         floor.SetActive(true);
         floor_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             floor.transform.localPosition = new Vector2(-10.17f, -4.81f);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             floor.transform.localPosition = new Vector2(-0.2887959f, -4.61f);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             floor.transform.localPosition = new Vector2(10, -4.81f);
         }
@@ -666,18 +665,18 @@ public class bedroom : MonoBehaviour
         DXAdTool.Instance?.ShowTouchInsertAd();
         clock_picked = true;
         PlayerPrefs.SetInt("clock_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         clock.SetActive(true);
         clock_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             clock.transform.localPosition = new Vector2(1.68f, -1.74f);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             clock.transform.localPosition = new Vector2(-0.2887959f, -4.61f);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             clock.transform.localPosition = new Vector2(10, -4.81f);
         }
@@ -698,19 +697,19 @@ public class bedroom : MonoBehaviour
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
         PlayerPrefs.SetInt("wall_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         wall_picked = true;
         wall.SetActive(true);
         wall_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             wall.transform.localPosition = new Vector2(-10, 4.09f);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             wall.transform.localPosition = new Vector2(-0.2887959f, -4.61f);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             wall.transform.localPosition = new Vector2(10, 4.09f);
         }
@@ -729,19 +728,19 @@ public class bedroom : MonoBehaviour
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
         PlayerPrefs.SetInt("vase_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         vase_picked = true;
         vase.SetActive(true);
         vase_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             vase.transform.localPosition = new Vector2(-10, 4.09f);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             vase.transform.localPosition = new Vector2(-0.2887959f, -4.61f);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             vase.transform.localPosition = new Vector2(10, 4.09f);
         }
@@ -760,19 +759,19 @@ public class bedroom : MonoBehaviour
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
         PlayerPrefs.SetInt("painting_icon", 1);
-        int X = UnityEngine.Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         painting_picked = true;
         painting.SetActive(true);
         painting_sign.SetActive(false);
-        if (X == 1)
+        if (start_point == 1)
         {
             painting.transform.localPosition = new Vector2(-10, 4.09f);
         }
-        if (X == 2)
+        if (start_point == 2)
         {
             painting.transform.localPosition = new Vector2(-0.2887959f, -4.61f);
         }
-        if (X == 3)
+        if (start_point == 3)
         {
             painting.transform.localPosition = new Vector2(10, 4.09f);
         }

@@ -772,29 +772,29 @@ public class drawingroom : MonoBehaviour
 	public void Wall_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		// The integer overload of Random.Range excludes the upper bound, so count is 1, 2 or 3,
-		// one per off-screen start position.
-		int count = Random.Range(1,4);
+		// The integer overload of Random.Range excludes the upper bound, so start_point is 1, 2
+		// or 3, one per off-screen start position.
+		int start_point = Random.Range(1,4);
 		
 		wall_panel.SetActive(true);
 		Wall_sign.SetActive(false);
 		
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Wall.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Wall.transform.localPosition = new Vector2(-0.2887959f,2);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Wall.transform.localPosition = new Vector2(10,0);
 			
@@ -826,25 +826,25 @@ public class drawingroom : MonoBehaviour
 	public void Floor_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		floor_panel.SetActive(true);
 		Floor_sign.SetActive(false);
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Floor.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Floor.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Floor.transform.localPosition = new Vector2(10,0);
 			
@@ -868,27 +868,27 @@ public class drawingroom : MonoBehaviour
 	public void Window_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		
 		window_panel.SetActive(true);
 		Window_sign.SetActive(false);
 		
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Window.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Window.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Window.transform.localPosition = new Vector2(0,10);
 			
@@ -911,25 +911,25 @@ public class drawingroom : MonoBehaviour
 	public void Book_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		bookshelf_panel.SetActive(true);
 		Book_sign.SetActive(false);
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Book.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Book.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Book.transform.localPosition = new Vector2(0,10);
 			
@@ -952,26 +952,26 @@ public class drawingroom : MonoBehaviour
 	public void Painting_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		painting_panel.SetActive(true);
 		Painting_sign.SetActive(false);
 		
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Painting.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Painting.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Painting.transform.localPosition = new Vector2(0,10);
 			
@@ -995,26 +995,26 @@ public class drawingroom : MonoBehaviour
 	public void Clock_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		
 		
 		clock_panel.SetActive(true);
 		Clock_sign.SetActive(false);
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Clock.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Clock.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Clock.transform.localPosition = new Vector2(0,10);
 			
@@ -1038,27 +1038,27 @@ public class drawingroom : MonoBehaviour
 	public void Vase_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		
 		vase_panel.SetActive(true);
 		Vase_sign.SetActive(false);
 		
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Vase.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Vase.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Vase.transform.localPosition = new Vector2(0,10);
 			
@@ -1083,26 +1083,26 @@ public class drawingroom : MonoBehaviour
 	public void Couch_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		couch_panel.SetActive(true);
 		Couch_sign.SetActive(false);
 		
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Couch.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Couch.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Couch.transform.localPosition = new Vector2(0,10);
 			
@@ -1127,26 +1127,26 @@ public class drawingroom : MonoBehaviour
 	public void Table_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		table_panel.SetActive(true);
 		Table_sign.SetActive(false);
 		
 		
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Table.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Table.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Table.transform.localPosition = new Vector2(0,10);
 			
@@ -1168,26 +1168,26 @@ public class drawingroom : MonoBehaviour
 	public void Light_list (int i)
 	{
 		DXAdTool.Instance?.ShowTouchInsertAd();
-		int count = Random.Range(1,4);
+		int start_point = Random.Range(1,4);
 		light_panel.SetActive(true);
 		// Light is not part of close_all_colider or the collider resets, so its collider is left
 		// as the scene sets it.
 		Light_sign.SetActive(false);
-		if (count == 1) {
+		if (start_point == 1) {
 			
 			Light.transform.localPosition = new Vector2(-10,0);
 			
 			
 		}
 		
-		if (count == 2) {
+		if (start_point == 2) {
 			
 			Light.transform.localPosition = new Vector2(0,-12);
 			
 			
 		}
 		
-		if (count == 3) {
+		if (start_point == 3) {
 			
 			Light.transform.localPosition = new Vector2(0,10);
 			

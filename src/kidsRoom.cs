@@ -445,20 +445,20 @@ public class kidsRoom : MonoBehaviour
     public void Wall_list(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        // The integer overload excludes the maximum, so index is 1, 2 or 3. Each value picks one
-        // off-screen start point.
-        int index = Random.Range(1, 4);
+        // The integer overload excludes the maximum, so start_point is 1, 2 or 3. Each value
+        // picks one off-screen start point.
+        int start_point = Random.Range(1, 4);
         this.wall_panel.SetActive(true);
         this.Wall_sign.SetActive(false);
-        if (index == 1)
+        if (start_point == 1)
         {
             this.Wall.transform.localPosition = new Vector2(-10f, 0f);
         }
-        if (index == 2)
+        if (start_point == 2)
         {
             this.Wall.transform.localPosition = new Vector2(-0.2887959f, 2f);
         }
-        if (index == 3)
+        if (start_point == 3)
         {
             this.Wall.transform.localPosition = new Vector2(10f, 0f);
         }
@@ -483,18 +483,18 @@ public class kidsRoom : MonoBehaviour
     public void Bed_list(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        int index = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         this.bed_panel.SetActive(true);
         this.Bed_sign.SetActive(false);
-        if (index == 1)
+        if (start_point == 1)
         {
             this.Bed.transform.localPosition = new Vector2(-10f, 0f);
         }
-        if (index == 2)
+        if (start_point == 2)
         {
             this.Bed.transform.localPosition = new Vector2(0f, -12f);
         }
-        if (index == 3)
+        if (start_point == 3)
         {
             this.Bed.transform.localPosition = new Vector2(10f, 0f);
         }
@@ -513,18 +513,18 @@ public class kidsRoom : MonoBehaviour
     public void Clost_list1(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        int index = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         this.Clost_panel.SetActive(true);
         this.Clost_sign.SetActive(false);
-        if (index == 1)
+        if (start_point == 1)
         {
             this.Clost.transform.localPosition = new Vector2(-10f, 0f);
         }
-        if (index == 2)
+        if (start_point == 2)
         {
             this.Clost.transform.localPosition = new Vector2(0f, -12f);
         }
-        if (index == 3)
+        if (start_point == 3)
         {
             this.Clost.transform.localPosition = new Vector2(0f, 10f);
         }
@@ -545,18 +545,18 @@ public class kidsRoom : MonoBehaviour
     public void Floor_list1(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        int index = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         this.Floor_panel.SetActive(true);
         this.Floor_sign.SetActive(false);
-        if (index == 1)
+        if (start_point == 1)
         {
             this.Floor.transform.localPosition = new Vector2(-10f, 0f);
         }
-        if (index == 2)
+        if (start_point == 2)
         {
             this.Floor.transform.localPosition = new Vector2(0f, -12f);
         }
-        if (index == 3)
+        if (start_point == 3)
         {
             this.Floor.transform.localPosition = new Vector2(10f, 0f);
         }
@@ -575,18 +575,18 @@ public class kidsRoom : MonoBehaviour
     public void Painting_list1(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        int index = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         this.painting_panel.SetActive(true);
         this.Painting_sign.SetActive(false);
-        if (index == 1)
+        if (start_point == 1)
         {
             this.Painting.transform.localPosition = new Vector2(-10f, 0f);
         }
-        if (index == 2)
+        if (start_point == 2)
         {
             this.Painting.transform.localPosition = new Vector2(0f, -12f);
         }
-        if (index == 3)
+        if (start_point == 3)
         {
             this.Painting.transform.localPosition = new Vector2(0f, 10f);
         }
@@ -605,18 +605,18 @@ public class kidsRoom : MonoBehaviour
     public void Table_list1(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        int index = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         this.table_panel.SetActive(true);
         this.Table_sign.SetActive(false);
-        if (index == 1)
+        if (start_point == 1)
         {
             this.Table.transform.localPosition = new Vector2(-10f, 0f);
         }
-        if (index == 2)
+        if (start_point == 2)
         {
             this.Table.transform.localPosition = new Vector2(0f, -12f);
         }
-        if (index == 3)
+        if (start_point == 3)
         {
             this.Table.transform.localPosition = new Vector2(0f, 10f);
         }
@@ -635,18 +635,18 @@ public class kidsRoom : MonoBehaviour
     public void Toy_list1(int i)
     {
         DXAdTool.Instance?.ShowTouchInsertAd();
-        int index = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         this.toy_panel.SetActive(true);
         this.Toy_sign.SetActive(false);
-        if (index == 1)
+        if (start_point == 1)
         {
             this.Toy.transform.localPosition = new Vector2(-10f, 0f);
         }
-        if (index == 2)
+        if (start_point == 2)
         {
             this.Toy.transform.localPosition = new Vector2(0f, -12f);
         }
-        if (index == 3)
+        if (start_point == 3)
         {
             this.Toy.transform.localPosition = new Vector2(0f, 10f);
         }

@@ -269,17 +269,17 @@ public class kitchenDec : MonoBehaviour {
         Painting.GetComponent<BoxCollider>().enabled = false;
     }
     /// <summary>
-    /// Random.Range with int arguments leaves out the upper bound, so r is 1, 2 or 3. That picks
-    /// one of three start points off screen, and from there the wall tweens over 0.5 s to its fixed
-    /// place.
+    /// Random.Range with int arguments leaves out the upper bound, so start_point is 1, 2 or 3.
+    /// That picks one of three start points off screen, and from there the wall tweens over 0.5 s
+    /// to its fixed place.
     /// </summary>
     public void Wall_list(int i) {
-        int r = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         wall_panel.SetActive(true);
         Wall_sign.SetActive(false);
-        if (r == 1) { Wall.transform.localPosition = new Vector2(-10, 0); }
-        if (r == 2) { Wall.transform.localPosition = new Vector2(-0.2887959f, 2); }
-        if (r == 3) { Wall.transform.localPosition = new Vector2(10, 0); }
+        if (start_point == 1) { Wall.transform.localPosition = new Vector2(-10, 0); }
+        if (start_point == 2) { Wall.transform.localPosition = new Vector2(-0.2887959f, 2); }
+        if (start_point == 3) { Wall.transform.localPosition = new Vector2(10, 0); }
         Wall.transform.DOLocalMove(new Vector2(1.24f, 0.87f), 0.5f);
         // i indexes straight into wall_list, so it must be in range for the array given in the
         // Inspector.
@@ -301,12 +301,12 @@ public class kitchenDec : MonoBehaviour {
     /// This follows the same pattern as Wall_list, but the cab may enter from below (0, -12).
     /// </summary>
     public void Cab_list1(int i) {
-        int r = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         cab_panel.SetActive(true);
         Cab_sign.SetActive(false);
-        if (r == 1) { Cab.transform.localPosition = new Vector2(-10, 0); }
-        if (r == 2) { Cab.transform.localPosition = new Vector2(0, -12); }
-        if (r == 3) { Cab.transform.localPosition = new Vector2(10, 0); }
+        if (start_point == 1) { Cab.transform.localPosition = new Vector2(-10, 0); }
+        if (start_point == 2) { Cab.transform.localPosition = new Vector2(0, -12); }
+        if (start_point == 3) { Cab.transform.localPosition = new Vector2(10, 0); }
         Cab.transform.DOLocalMove(new Vector2(1.440001f, -0.05f), 0.5f);
         Cab.GetComponent<SpriteRenderer>().sprite = cab_list[i];
         PlayerPrefs.SetInt("cab_icon", 1);
@@ -321,12 +321,12 @@ public class kitchenDec : MonoBehaviour {
     /// Chair may enter from above (0, 10) instead of from the right.
     /// </summary>
     public void Chair_list1(int i) {
-        int r = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         chair_panel.SetActive(true);
         chair_sign.SetActive(false);
-        if (r == 1) { Chair.transform.localPosition = new Vector2(-10, 0); }
-        if (r == 2) { Chair.transform.localPosition = new Vector2(0, -12); }
-        if (r == 3) { Chair.transform.localPosition = new Vector2(0, 10); }
+        if (start_point == 1) { Chair.transform.localPosition = new Vector2(-10, 0); }
+        if (start_point == 2) { Chair.transform.localPosition = new Vector2(0, -12); }
+        if (start_point == 3) { Chair.transform.localPosition = new Vector2(0, 10); }
         Chair.transform.DOLocalMove(new Vector2(-1.35f, -2.02f), 0.5f);
         Chair.GetComponent<SpriteRenderer>().sprite = chair_list[i];
         PlayerPrefs.SetInt("chair_icon4", 1);
@@ -338,12 +338,12 @@ public class kitchenDec : MonoBehaviour {
         }
     }
     public void Floor_list1(int i) {
-        int r = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         Floor_panel.SetActive(true);
         Floor_sign.SetActive(false);
-        if (r == 1) { Floor.transform.localPosition = new Vector2(-10, 0); }
-        if (r == 2) { Floor.transform.localPosition = new Vector2(0, -12); }
-        if (r == 3) { Floor.transform.localPosition = new Vector2(10, 0); }
+        if (start_point == 1) { Floor.transform.localPosition = new Vector2(-10, 0); }
+        if (start_point == 2) { Floor.transform.localPosition = new Vector2(0, -12); }
+        if (start_point == 3) { Floor.transform.localPosition = new Vector2(10, 0); }
         Floor.transform.DOLocalMove(new Vector2(1.23f, -2.27f), 0.5f);
         Floor.GetComponent<SpriteRenderer>().sprite = floor_list[i];
         PlayerPrefs.SetInt("floor_icon5", 1);
@@ -359,12 +359,12 @@ public class kitchenDec : MonoBehaviour {
     /// and order.
     /// </summary>
     public void Frij_list1(int i) {
-        int r = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         frij_panel.SetActive(true);
         Frij_sign.SetActive(false);
-        if (r == 1) { Frij.transform.localPosition = new Vector2(-10, 0); }
-        if (r == 2) { Frij.transform.localPosition = new Vector2(0, -12); }
-        if (r == 3) { Frij.transform.localPosition = new Vector2(0, 10); }
+        if (start_point == 1) { Frij.transform.localPosition = new Vector2(-10, 0); }
+        if (start_point == 2) { Frij.transform.localPosition = new Vector2(0, -12); }
+        if (start_point == 3) { Frij.transform.localPosition = new Vector2(0, 10); }
         Frij.transform.DOLocalMove(new Vector2(4.94f, -0.43f), 0.5f);
         Frij.GetComponent<SpriteRenderer>().sprite = frij_list[i];
         PlayerPrefs.SetInt("frij_icon", 1);
@@ -380,12 +380,12 @@ public class kitchenDec : MonoBehaviour {
     /// This is the last piece in the chain, so no next sign is shown afterward.
     /// </summary>
     public void Painting_list1(int i) {
-        int r = Random.Range(1, 4);
+        int start_point = Random.Range(1, 4);
         painting_panel.SetActive(true);
         Painting_sign.SetActive(false);
-        if (r == 1) { Painting.transform.localPosition = new Vector2(-10, 0); }
-        if (r == 2) { Painting.transform.localPosition = new Vector2(0, -12); }
-        if (r == 3) { Painting.transform.localPosition = new Vector2(0, 10); }
+        if (start_point == 1) { Painting.transform.localPosition = new Vector2(-10, 0); }
+        if (start_point == 2) { Painting.transform.localPosition = new Vector2(0, -12); }
+        if (start_point == 3) { Painting.transform.localPosition = new Vector2(0, 10); }
         Painting.transform.DOLocalMove(new Vector2(-2.35f, 1.28f), 0.5f);
         Painting.GetComponent<SpriteRenderer>().sprite = painting_list[i];
         PlayerPrefs.SetInt("painting_icon5", 1);

@@ -44,9 +44,9 @@ public class Frontdesign : MonoBehaviour {
 		PlayerPrefs.SetInt ("lockIcon_fr0", 1);
 		Coin_text.GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("revenue").ToString();
 		PlayerPrefs.SetInt("revenue", 99999999);
-		GameObject tempGO_bg_sound = GameObject.Find("bg_sound");
-		if (tempGO_bg_sound != null) {
-			tempGO_bg_sound.GetComponent<AudioSource>().mute = false;
+		GameObject bg_sound = GameObject.Find("bg_sound");
+		if (bg_sound != null) {
+			bg_sound.GetComponent<AudioSource>().mute = false;
 		}
 				// Saved parts unlock in a fixed chain: wall, door, plant, fence, roof, window.
 				// Each saved part hides its own sign and shows the next part's sign.
@@ -645,9 +645,9 @@ public class Frontdesign : MonoBehaviour {
 		yield return new WaitForSeconds (0.3f);
 		Purchaze_Pannel.SetActive (false);
 		// The "done" sound is optional; nothing plays if the object is absent.
-		GameObject tempGO_done = GameObject.Find("done");
-		if (tempGO_done != null) {
-			tempGO_done.GetComponent<AudioSource>().Play();
+		GameObject done = GameObject.Find("done");
+		if (done != null) {
+			done.GetComponent<AudioSource>().Play();
 		}
 		yield return new WaitForSeconds (0.3f);
 
@@ -664,9 +664,9 @@ public class Frontdesign : MonoBehaviour {
 		Application.LoadLevel ("main");
 		// LoadLevel finishes at the end of the frame, so bg_sound can still be found and muted
 		// here. Start unmutes it on return.
-		GameObject tempGO_bg_sound = GameObject.Find("bg_sound");
-		if (tempGO_bg_sound != null) {
-			tempGO_bg_sound.GetComponent<AudioSource>().mute = true;
+		GameObject bg_sound = GameObject.Find("bg_sound");
+		if (bg_sound != null) {
+			bg_sound.GetComponent<AudioSource>().mute = true;
 		}
 	}
 	private IEnumerator LockIcon(){

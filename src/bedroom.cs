@@ -25,10 +25,10 @@ public class bedroom : MonoBehaviour
     void Start()
     {
         // The background music object is optional; if it is missing, the scene runs without music.
-        GameObject bgm = GameObject.Find("bg_sound");
-        if (bgm)
+        GameObject bg_sound = GameObject.Find("bg_sound");
+        if (bg_sound)
         {
-            bgm.GetComponent<AudioSource>().mute = false;
+            bg_sound.GetComponent<AudioSource>().mute = false;
         }
         // The coin balance is overwritten on every scene start, so no spending carries over
         // between visits.
@@ -841,10 +841,10 @@ public class bedroom : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         Purchaze_Pannel.SetActive(false);
         // The "done" clip is played only if it exists in the scene.
-        GameObject a = GameObject.Find("done");
-        if (a)
+        GameObject done = GameObject.Find("done");
+        if (done)
         {
-            GameObject.Find("done").GetComponent<AudioSource>().Play();
+            done.GetComponent<AudioSource>().Play();
         }
         yield return new WaitForSeconds(0.3f);
     }
@@ -866,10 +866,10 @@ public class bedroom : MonoBehaviour
         // LoadLevel finishes at the end of the frame, so bg_sound can still be found and muted
         // right after the call. Start unmutes it when this scene loads again.
         Application.LoadLevel("main");
-        GameObject bgm = GameObject.Find("bg_sound");
-        if (bgm)
+        GameObject bg_sound = GameObject.Find("bg_sound");
+        if (bg_sound)
         {
-            bgm.GetComponent<AudioSource>().mute = true;
+            bg_sound.GetComponent<AudioSource>().mute = true;
         }
     }
 

@@ -74,10 +74,10 @@ public class kidsRoom : MonoBehaviour
         // saved before.
         PlayerPrefs.SetInt("lockIcon_kd0", 1);       
         this.Coin_text.GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("revenue").ToString();
-        GameObject gameObject = GameObject.Find("bg_sound");
-        if (gameObject != null)
+        GameObject bg_sound = GameObject.Find("bg_sound");
+        if (bg_sound != null)
         {
-            gameObject.GetComponent<AudioSource>().mute = false;
+            bg_sound.GetComponent<AudioSource>().mute = false;
         }
         if (PlayerPrefs.GetInt("wall_icon3") == 1)
         {
@@ -702,10 +702,10 @@ public class kidsRoom : MonoBehaviour
         GameObject.Find(GetName._currentObj).SetActive(false);
         yield return new WaitForSeconds(0.3f);
         this.Purchaze_Pannel.SetActive(false);
-        GameObject gameObject = GameObject.Find("done");
-        if (gameObject != null)
+        GameObject done = GameObject.Find("done");
+        if (done != null)
         {
-            gameObject.GetComponent<AudioSource>().Play();
+            done.GetComponent<AudioSource>().Play();
         }
         yield return new WaitForSeconds(0.3f);
         yield break;
@@ -727,10 +727,10 @@ public class kidsRoom : MonoBehaviour
         // LoadLevel switches scenes at the end of the frame, so "bg_sound" can still be found and
         // muted right after the call.
         Application.LoadLevel("main");
-        GameObject gameObject = GameObject.Find("bg_sound");
-        if (gameObject != null)
+        GameObject bg_sound = GameObject.Find("bg_sound");
+        if (bg_sound != null)
         {
-            gameObject.GetComponent<AudioSource>().mute = true;
+            bg_sound.GetComponent<AudioSource>().mute = true;
         }
         yield break;
     }

@@ -29,9 +29,9 @@ public class kitchenDec : MonoBehaviour {
         // The coin label shows the saved "revenue" balance, which is 0 when the key has never been
         // written.
         Coin_text.GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt("revenue").ToString();
-        GameObject bgsound = GameObject.Find("bg_sound");
-        if (bgsound != null) {
-            bgsound.GetComponent<AudioSource>().mute = false;
+        GameObject bg_sound = GameObject.Find("bg_sound");
+        if (bg_sound != null) {
+            bg_sound.GetComponent<AudioSource>().mute = false;
         }
         // The saved pieces form a chain in this order: wall, cab, chair, floor, frij, painting.
         // Each saved flag hides that piece's sign and shows the next one's, so the blocks must
@@ -446,9 +446,9 @@ public class kitchenDec : MonoBehaviour {
         GameManager.Instance.Scene_mini = "Kitchen";
         yield return new WaitForSeconds(0.3f);
         Application.LoadLevel("main");
-        GameObject bgsound = GameObject.Find("bg_sound");
-        if (bgsound != null) {
-            bgsound.GetComponent<AudioSource>().mute = true;
+        GameObject bg_sound = GameObject.Find("bg_sound");
+        if (bg_sound != null) {
+            bg_sound.GetComponent<AudioSource>().mute = true;
         }
     }
 

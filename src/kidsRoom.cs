@@ -106,11 +106,11 @@ public class kidsRoom : MonoBehaviour
             this.Bed.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("bed_change2") != null)
             {
-                for (int j = 0; j < this.bed_list.Length; j++)
+                for (int i = 0; i < this.bed_list.Length; i++)
                 {
-                    if (PlayerPrefs.GetString("bed_change2") == this.bed_list[j].name)
+                    if (PlayerPrefs.GetString("bed_change2") == this.bed_list[i].name)
                     {
-                        this.Bed.GetComponent<SpriteRenderer>().sprite = this.bed_list[j];
+                        this.Bed.GetComponent<SpriteRenderer>().sprite = this.bed_list[i];
                         this.Bed.SetActive(true);
                         Debug.Log(this.Bed.GetComponent<SpriteRenderer>().sprite.name);
                     }
@@ -124,11 +124,11 @@ public class kidsRoom : MonoBehaviour
             this.Clost.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("clost_change2") != null)
             {
-                for (int k = 0; k < this.clost_list.Length; k++)
+                for (int i = 0; i < this.clost_list.Length; i++)
                 {
-                    if (PlayerPrefs.GetString("clost_change2") == this.clost_list[k].name)
+                    if (PlayerPrefs.GetString("clost_change2") == this.clost_list[i].name)
                     {
-                        this.Clost.GetComponent<SpriteRenderer>().sprite = this.clost_list[k];
+                        this.Clost.GetComponent<SpriteRenderer>().sprite = this.clost_list[i];
                         this.Clost.SetActive(true);
                         Debug.Log(this.Clost.GetComponent<SpriteRenderer>().sprite.name);
                     }
@@ -142,11 +142,11 @@ public class kidsRoom : MonoBehaviour
             this.Floor.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("floor_change3") != null)
             {
-                for (int l = 0; l < this.floor_list.Length; l++)
+                for (int i = 0; i < this.floor_list.Length; i++)
                 {
-                    if (PlayerPrefs.GetString("floor_change3") == this.floor_list[l].name)
+                    if (PlayerPrefs.GetString("floor_change3") == this.floor_list[i].name)
                     {
-                        this.Floor.GetComponent<SpriteRenderer>().sprite = this.floor_list[l];
+                        this.Floor.GetComponent<SpriteRenderer>().sprite = this.floor_list[i];
                         this.Floor.SetActive(true);
                         Debug.Log(this.Floor.GetComponent<SpriteRenderer>().sprite.name);
                     }
@@ -160,11 +160,11 @@ public class kidsRoom : MonoBehaviour
             this.Painting.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("painting_change3") != null)
             {
-                for (int m = 0; m < this.Painting_list.Length; m++)
+                for (int i = 0; i < this.Painting_list.Length; i++)
                 {
-                    if (PlayerPrefs.GetString("painting_change3") == this.Painting_list[m].name)
+                    if (PlayerPrefs.GetString("painting_change3") == this.Painting_list[i].name)
                     {
-                        this.Painting.GetComponent<SpriteRenderer>().sprite = this.Painting_list[m];
+                        this.Painting.GetComponent<SpriteRenderer>().sprite = this.Painting_list[i];
                         this.Painting.SetActive(true);
                         Debug.Log(this.Painting.GetComponent<SpriteRenderer>().sprite.name);
                     }
@@ -178,11 +178,11 @@ public class kidsRoom : MonoBehaviour
             this.Table.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("table_change3") != null)
             {
-                for (int n = 0; n < this.table_list.Length; n++)
+                for (int i = 0; i < this.table_list.Length; i++)
                 {
-                    if (PlayerPrefs.GetString("table_change3") == this.table_list[n].name)
+                    if (PlayerPrefs.GetString("table_change3") == this.table_list[i].name)
                     {
-                        this.Table.GetComponent<SpriteRenderer>().sprite = this.table_list[n];
+                        this.Table.GetComponent<SpriteRenderer>().sprite = this.table_list[i];
                         this.Table.SetActive(true);
                         Debug.Log(this.Table.GetComponent<SpriteRenderer>().sprite.name);
                     }
@@ -196,11 +196,11 @@ public class kidsRoom : MonoBehaviour
             this.Toy.GetComponent<BoxCollider>().enabled = true;
             if (PlayerPrefs.GetString("toy_change") != null)
             {
-                for (int num = 0; num < this.toy_list.Length; num++)
+                for (int i = 0; i < this.toy_list.Length; i++)
                 {
-                    if (PlayerPrefs.GetString("toy_change") == this.toy_list[num].name)
+                    if (PlayerPrefs.GetString("toy_change") == this.toy_list[i].name)
                     {
-                        this.Toy.GetComponent<SpriteRenderer>().sprite = this.toy_list[num];
+                        this.Toy.GetComponent<SpriteRenderer>().sprite = this.toy_list[i];
                         this.Toy.SetActive(true);
                         Debug.Log(this.Toy.GetComponent<SpriteRenderer>().sprite.name);
                     }
@@ -230,7 +230,6 @@ public class kidsRoom : MonoBehaviour
                 this.Sign[i].transform.GetChild(2).parent.GetComponent<tk2dButton>().enabled = true;
             }
         }
-        yield break;
     }
 
     /// <summary>
@@ -242,7 +241,6 @@ public class kidsRoom : MonoBehaviour
         this.Wall_sign.GetComponent<tk2dButton>().enabled = true;
         this.Wall.GetComponent<BoxCollider>().enabled = true;
         this.girl.SetActive(false);
-        yield break;
     }
 
     private void Update()
@@ -413,7 +411,6 @@ public class kidsRoom : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         this.list_on_check = false;
         this.close_all_panel();
-        yield break;
     }
 
     private void close_all_panel()
@@ -684,7 +681,6 @@ public class kidsRoom : MonoBehaviour
         GameObject.Find(GetName._currentObj).GetComponent<tk2dButton>().enabled = true;
         GameObject.Find(GetName._currentObj).GetComponent<BoxCollider>().enabled = true;
         
-        yield break;
     }
 
     private IEnumerator Coin()
@@ -708,13 +704,11 @@ public class kidsRoom : MonoBehaviour
             done.GetComponent<AudioSource>().Play();
         }
         yield return new WaitForSeconds(0.3f);
-        yield break;
     }
 
     private IEnumerator Video()
     {
         yield return new WaitForSeconds(0.3f);
-        yield break;
     }
 
     /// <summary>
@@ -732,7 +726,6 @@ public class kidsRoom : MonoBehaviour
         {
             bg_sound.GetComponent<AudioSource>().mute = true;
         }
-        yield break;
     }
 
     /// <summary>
@@ -741,7 +734,6 @@ public class kidsRoom : MonoBehaviour
     private IEnumerator LockIcon()
     {
         yield return this.Coin();
-        yield break;
     }
 
     /// <summary>

@@ -58,7 +58,6 @@ public class RoomTests
     static bool Sounds(string name) => O(name).GetComponent<AudioSource>().isPlaying;
     static IEnumerable<GameObject> OpenLists => Game.Objects.Values.Where(o => o.activeSelf && o.name.EndsWith("_panel"));
 
-    // Job 1: entering restores the saved part and opens every lock whose key is 1.
     [Theory, MemberData(nameof(Scenes))]
     public void Entering_restores_saved_parts_and_opens_bought_locks(string scene)
     {
@@ -96,7 +95,6 @@ public class RoomTests
         Assert.Null(Sprite(room.Part));
     }
 
-    // Job 2.
     [Theory, MemberData(nameof(Scenes))]
     public void Panel_open_shows_one_list_and_the_next_call_hides_it(string scene)
     {
@@ -125,7 +123,6 @@ public class RoomTests
         Assert.Contains(OpenLists, o => o != first);
     }
 
-    // Job 3.
     [Theory, MemberData(nameof(Scenes))]
     public void A_pick_flies_the_part_into_place_and_saves_it(string scene)
     {
@@ -179,7 +176,6 @@ public class RoomTests
         Assert.False(Active(room.NextSign));
     }
 
-    // Job 4.
     [Theory, MemberData(nameof(Scenes))]
     public void Praise_cycles_and_closes_the_lists(string scene)
     {
@@ -199,7 +195,6 @@ public class RoomTests
         Assert.NotEmpty(OpenLists);
     }
 
-    // Job 5.
     [Theory, MemberData(nameof(Scenes))]
     public void The_end_of_the_intro_hands_over_the_first_part(string scene)
     {
@@ -214,7 +209,6 @@ public class RoomTests
         Assert.False(Active("girl"));
     }
 
-    // Job 6, and the mends of the drawing room's locks and the kitchen's purchase.
     [Theory, MemberData(nameof(ScenesWithPanel))]
     public void A_bought_lock_stays_open(string scene)
     {
@@ -290,7 +284,6 @@ public class RoomTests
         Assert.Empty(OpenLists);
     }
 
-    // Job 7, and back through the example's load.
     [Theory, MemberData(nameof(Scenes))]
     public void The_mini_game_remembers_the_room(string scene)
     {
@@ -304,7 +297,6 @@ public class RoomTests
         Assert.Equal(room.GetType(), Game.Room.GetType());
     }
 
-    // Job 8.
     [Theory, MemberData(nameof(Scenes))]
     public void Escape_goes_back_to_the_selection(string scene)
     {
@@ -313,7 +305,6 @@ public class RoomTests
         Assert.Equal("selection", Application.levelAsked);
     }
 
-    // Job 9.
     [Theory, MemberData(nameof(Scenes))]
     public void Restat_forgets_the_saved_parts(string scene)
     {
@@ -330,7 +321,6 @@ public class RoomTests
         Assert.False(Active(room.NextSign));
     }
 
-    // Job 10, and the mend of the celebration that restarted every frame.
     [Fact]
     public void All_nine_bedroom_picks_celebrate_once()
     {

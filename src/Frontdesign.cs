@@ -221,8 +221,8 @@ public class Frontdesign : MonoBehaviour {
 		}
 	}
 
-	public void  panel_open(int a) {
-		if(a==1)  // wall_panel
+	public void  panel_open(int panel) {
+		if(panel==1)  // wall_panel
 		{
 			// One flag is shared by all seven panels. While any panel is open, the next call for
 			// any index only clears the flag and hides that index's panel.
@@ -241,7 +241,7 @@ public class Frontdesign : MonoBehaviour {
 			wall_panel.SetActive(false);
 			}
 		}
-        if (a==2)  // door panel
+        if (panel==2)  // door panel
         {
             if (!list_on_check)
             {
@@ -257,7 +257,7 @@ public class Frontdesign : MonoBehaviour {
                 door_panel.SetActive(false);
             }
         }
-        if (a == 3)  // doortop panel
+        if (panel == 3)  // doortop panel
         {
             if (!list_on_check)
             {
@@ -273,7 +273,7 @@ public class Frontdesign : MonoBehaviour {
                 DoorTop_panel.SetActive(false);
             }
         }
-        if (a == 4)  // plant_panel
+        if (panel == 4)  // plant_panel
         {
             if (!list_on_check)
             {
@@ -289,7 +289,7 @@ public class Frontdesign : MonoBehaviour {
                 Plant_panel.SetActive(false);
             }
         }
-        if (a == 5)  // fance_panel
+        if (panel == 5)  // fance_panel
         {
             if (!list_on_check)
             {
@@ -305,7 +305,7 @@ public class Frontdesign : MonoBehaviour {
                 fance_panel.SetActive(false);
             }
         }
-        if (a == 6)  // roof _panel
+        if (panel == 6)  // roof _panel
         {
             if (!list_on_check)
             {
@@ -321,7 +321,7 @@ public class Frontdesign : MonoBehaviour {
 			   roof_panel.SetActive(false);
             }
         }
-        if (a == 7)  // window_panel
+        if (panel == 7)  // window_panel
         {
             if (!list_on_check)
             {

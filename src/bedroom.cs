@@ -309,13 +309,13 @@ public class bedroom : MonoBehaviour
     }
 
     /// <summary>
-    /// Expects x from 1 to 9 in the order bed, table, closet, lamp, floor, clock, wall, vase,
+    /// Expects panel from 1 to 9 in the order bed, table, closet, lamp, floor, clock, wall, vase,
     /// painting; any other value does nothing. list_on_check is shared by all panels: while any
-    /// panel is open, the next call closes every panel, whatever x is.
+    /// panel is open, the next call closes every panel, whatever panel is.
     /// </summary>
-    public void panel_open(int x)
+    public void panel_open(int panel)
     {
-        if (x == 1)
+        if (panel == 1)
         {
             if (list_on_check == false)
             {
@@ -332,7 +332,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 2)
+        else if (panel == 2)
         {
             if (list_on_check == false)
             {
@@ -347,7 +347,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 3)
+        else if (panel == 3)
         {
             if (list_on_check == false)
             {
@@ -362,7 +362,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 4)
+        else if (panel == 4)
         {
             if (list_on_check == false)
             {
@@ -377,7 +377,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 5)
+        else if (panel == 5)
         {
             if (list_on_check == false)
             {
@@ -392,7 +392,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 6)
+        else if (panel == 6)
         {
             if (list_on_check == false)
             {
@@ -407,7 +407,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 7)
+        else if (panel == 7)
         {
             if (list_on_check == false)
             {
@@ -422,7 +422,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 8)
+        else if (panel == 8)
         {
             if (list_on_check == false)
             {
@@ -437,7 +437,7 @@ public class bedroom : MonoBehaviour
                 list_on_check = false;
             }
         }
-        else if (x == 9)
+        else if (panel == 9)
         {
             if (list_on_check == false)
             {

@@ -380,16 +380,16 @@ public class drawingroom : MonoBehaviour
 		
 	}
 	
-	public void panel_open (int a)
+	public void panel_open (int panel)
 	{
 		
 		
 		
 		
-		if (a == 1) {
+		if (panel == 1) {
 			
 			// One flag is shared by every panel. Opening any panel sets it, and the next call with
-			// any value of a clears it and hides only that a's panel. For example, open 1 and then
+			// any value of panel clears it and hides only that panel. For example, open 1 and then
 			// call 2: the wall panel stays up and the floor panel is hidden.
 			if (list_on_check == false) {
 				
@@ -423,7 +423,7 @@ public class drawingroom : MonoBehaviour
 			
 			
 		}
-		if (a == 2) {
+		if (panel == 2) {
 			
 			
 			if (list_on_check == false) {
@@ -455,7 +455,7 @@ public class drawingroom : MonoBehaviour
 			
 			
 		}
-		if (a == 3) {
+		if (panel == 3) {
 			
 			
 			if (list_on_check == false) {
@@ -487,7 +487,7 @@ public class drawingroom : MonoBehaviour
 			
 			
 		}
-		if (a == 4) {
+		if (panel == 4) {
 			
 			
 			if (list_on_check == false) {
@@ -519,7 +519,7 @@ public class drawingroom : MonoBehaviour
 			
 			
 		}
-		if (a == 5) {
+		if (panel == 5) {
 			
 			
 			if (list_on_check == false) {
@@ -552,7 +552,7 @@ public class drawingroom : MonoBehaviour
 			
 		}
 		
-		if (a == 6) {
+		if (panel == 6) {
 			
 			
 			if (list_on_check == false) {
@@ -585,7 +585,7 @@ public class drawingroom : MonoBehaviour
 			
 		}
 		
-		if (a == 7) {
+		if (panel == 7) {
 			
 			
 			if (list_on_check == false) {
@@ -618,7 +618,7 @@ public class drawingroom : MonoBehaviour
 			
 		}
 		
-		if (a == 8) {
+		if (panel == 8) {
 			
 			
 			if (list_on_check == false) {
@@ -651,7 +651,7 @@ public class drawingroom : MonoBehaviour
 			
 		}
 		
-		if (a == 9) {
+		if (panel == 9) {
 			
 			
 			if (list_on_check == false) {

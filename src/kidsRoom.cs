@@ -254,14 +254,14 @@ public class kidsRoom : MonoBehaviour
     }
 
     /// <summary>
-    /// a selects the category: 1 wall, 2 bed, 3 wardrobe, 4 floor, 5 painting, 6 table, 7 toy.
-    /// list_on_check is shared by all seven. While it is false, a tap closes every panel, turns off
-    /// all item colliders and opens panel a. While it is true, a tap only closes panel a and clears
-    /// the flag.
+    /// panel selects the category: 1 wall, 2 bed, 3 wardrobe, 4 floor, 5 painting, 6 table, 7
+    /// toy. list_on_check is shared by all seven. While it is false, a tap closes every panel,
+    /// turns off all item colliders and opens that panel. While it is true, a tap only closes that
+    /// panel and clears the flag.
     /// </summary>
-    public void panel_open(int a)
+    public void panel_open(int panel)
     {
-        if (a == 1)
+        if (panel == 1)
         {
             if (!this.list_on_check)
             {
@@ -279,7 +279,7 @@ public class kidsRoom : MonoBehaviour
                 this.wall_panel.SetActive(false);
             }
         }
-        if (a == 2)
+        if (panel == 2)
         {
             if (!this.list_on_check)
             {
@@ -295,7 +295,7 @@ public class kidsRoom : MonoBehaviour
                 this.bed_panel.SetActive(false);
             }
         }
-        if (a == 3)
+        if (panel == 3)
         {
             if (!this.list_on_check)
             {
@@ -311,7 +311,7 @@ public class kidsRoom : MonoBehaviour
                 this.Clost_panel.SetActive(false);
             }
         }
-        if (a == 4)
+        if (panel == 4)
         {
             if (!this.list_on_check)
             {
@@ -327,7 +327,7 @@ public class kidsRoom : MonoBehaviour
                 this.Floor_panel.SetActive(false);
             }
         }
-        if (a == 5)
+        if (panel == 5)
         {
             if (!this.list_on_check)
             {
@@ -343,7 +343,7 @@ public class kidsRoom : MonoBehaviour
                 this.painting_panel.SetActive(false);
             }
         }
-        if (a == 6)
+        if (panel == 6)
         {
             if (!this.list_on_check)
             {
@@ -359,7 +359,7 @@ public class kidsRoom : MonoBehaviour
                 this.table_panel.SetActive(false);
             }
         }
-        if (a == 7)
+        if (panel == 7)
         {
             if (!this.list_on_check)
             {

@@ -161,8 +161,8 @@ public class kitchenDec : MonoBehaviour {
     /// only clears the flag and a second press opens the new panel. Values outside 1 to 6 do
     /// nothing.
     /// </summary>
-    public void panel_open(int a) {
-        if (a == 1) {
+    public void panel_open(int panel) {
+        if (panel == 1) {
             if (list_on_check == false) {
                 Debug.Log(list_on_check);
                 list_on_check = true;
@@ -176,7 +176,7 @@ public class kitchenDec : MonoBehaviour {
                 wall_panel.SetActive(false);
             }
         }
-        if (a == 2) {
+        if (panel == 2) {
             if (list_on_check == false) {
                 Debug.Log(list_on_check);
                 list_on_check = true;
@@ -188,7 +188,7 @@ public class kitchenDec : MonoBehaviour {
                 cab_panel.SetActive(false);
             }
         }
-        if (a == 3) {
+        if (panel == 3) {
             if (list_on_check == false) {
                 Debug.Log(list_on_check);
                 list_on_check = true;
@@ -200,7 +200,7 @@ public class kitchenDec : MonoBehaviour {
                 chair_panel.SetActive(false);
             }
         }
-        if (a == 4) {
+        if (panel == 4) {
             if (list_on_check == false) {
                 Debug.Log(list_on_check);
                 list_on_check = true;
@@ -212,7 +212,7 @@ public class kitchenDec : MonoBehaviour {
                 Floor_panel.SetActive(false);
             }
         }
-        if (a == 5) {
+        if (panel == 5) {
             if (list_on_check == false) {
                 Debug.Log(list_on_check);
                 list_on_check = true;
@@ -224,7 +224,7 @@ public class kitchenDec : MonoBehaviour {
                 frij_panel.SetActive(false);
             }
         }
-        if (a == 6) {
+        if (panel == 6) {
             if (list_on_check == false) {
                 Debug.Log(list_on_check);
                 list_on_check = true;

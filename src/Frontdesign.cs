@@ -738,7 +738,6 @@ public class Frontdesign : MonoBehaviour {
 		Not_Purched.SetActive (false);
 		yield return new WaitForSeconds (0.5f);
 		Wall.GetComponent<BoxCollider>().enabled=true;
-		Wall.GetComponent<BoxCollider>().enabled=true;
 		Door.GetComponent<BoxCollider>().enabled=true;
 		DoorTop.GetComponent<BoxCollider>().enabled=true;
 		Plant.GetComponent<BoxCollider>().enabled=true;
